@@ -94,8 +94,9 @@ public class chapterManager : MonoBehaviour
      
 
         levelnum = 0;
-        // Adds num_levels of entries 0 to index-2. For index 3, entries 0 and 1 are added.
-        for (int i = 0; i < index-1; i++)
+        // Adds num_levels of entries 0 to index-1, as levelIndex does. For index 3, entries 0 to 2
+        // are added.
+        for (int i = 0; i < index; i++)
         {
           
             levelnum += (int)worddata["chapters"][i]["num_levels"];
