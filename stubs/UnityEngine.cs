@@ -268,7 +268,7 @@ namespace UnityEngine
             foreach (var (s, d) in pairs)
                 for (var t = s.GetType(); t != typeof(Component); t = t.BaseType)
                     foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if ((f.Attributes & FieldAttributes.NotSerialized) == 0 && !f.IsInitOnly && (f.IsPublic || t.Namespace?.StartsWith("UnityEngine") == true))
+                        if (!f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly && (f.IsPublic || t.Namespace?.StartsWith("UnityEngine") == true))
                             f.SetValue(d, Remap(f.GetValue(s), map));
             AwakeNew(root);
         }
