@@ -13,6 +13,7 @@ public static class Program
         string line;
         while (!Application.hasQuit && (line = Console.ReadLine()) != null)
             Console.Write(Host.Do(line));
+        if (Application.hasQuit) Console.WriteLine("The game quit.");
         PlayerPrefs.Save();
     }
 }
