@@ -131,12 +131,13 @@ public static class Host
     static void Print(GameObject go, StringBuilder screen)
     {
         if (!go.activeSelf) return;
-        string flat = Flat(go), own = Own(go);
-        if (Height(go) <= 2 && flat.Length <= 100)
+        string flat = Height(go) <= 2 ? Flat(go) : null;
+        if (flat != null && flat.Length <= 100)
         {
             if (flat != "") screen.Append(flat.StartsWith("<") || flat.StartsWith("♪") ? flat + "\n" : go.name + ": " + flat + "\n");
             return;
         }
+        string own = Own(go);
         if (own != "") screen.Append(go.name + ": " + own + "\n");
         foreach (var child in Children(go)) Print(child, screen);
     }
@@ -157,7 +158,7 @@ public static class Host
         if (text != null && text.enabled && text.text != "")
             own += text.color.a == 0 ? new string('_', text.text.Length) : text.color.a < 1 ? text.text.ToLowerInvariant() : text.text;
         var image = go.GetComponent<Image>();
-        if (image != null && image.enabled && image.sprite != null && button == null && go.GetComponentsInTree<Text>() == 0)
+        if (image != null && image.enabled && image.sprite != null && button == null && !HasText(go))
             own += "[" + image.sprite.name + "]";
         var animator = go.GetComponent<Animator>();
         if (animator != null && animator.enabled && animator.anyOn) own += "*";
@@ -166,5 +167,5 @@ public static class Host
         return own;
     }
 
-    static int GetComponentsInTree<T>(this GameObject go) => (go.GetComponent<T>() != null ? 1 : 0) + Children(go).Sum(c => c.GetComponentsInTree<T>());
+    static bool HasText(GameObject go) => go.GetComponent<Text>() != null || Children(go).Any(HasText);
 }

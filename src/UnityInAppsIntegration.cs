@@ -22,13 +22,15 @@ public class UnityInAppsIntegration : MonoBehaviour
         {
             return;
         }
-        if (CoinsManager.Consumeable_Ides.Contains(productId))
+        int consumable = CoinsManager.Consumeable_Ides.IndexOf(productId);
+        int nonConsumable = CoinsManager.NonConsumeable_Ides.IndexOf(productId);
+        if (consumable >= 0)
         {
-            CoinsManager.This.OnComsumeablePurchaseComplete(CoinsManager.Consumeable_Ides.IndexOf(productId));
+            CoinsManager.This.OnComsumeablePurchaseComplete(consumable);
         }
-        else if (CoinsManager.NonConsumeable_Ides.Contains(productId))
+        else if (nonConsumable >= 0)
         {
-            CoinsManager.This.OnNonComsumeablePurchaseComplete(CoinsManager.NonConsumeable_Ides.IndexOf(productId));
+            CoinsManager.This.OnNonComsumeablePurchaseComplete(nonConsumable);
         }
     }
 

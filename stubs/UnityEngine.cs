@@ -166,8 +166,7 @@ namespace UnityEngine
         {
             time += deltaTime;
             Physics();
-            foreach (var b in behaviours.ToList())
-                if (Live(b) && !b.awoken) { b.awoken = true; Send(b, "Awake"); }
+            foreach (var b in behaviours.ToList()) Wake(b);
             foreach (var b in behaviours.ToList())
                 if (Live(b) && b.awoken && b.enabled && !b.started) { b.started = true; Send(b, "Start"); }
             foreach (var b in behaviours.ToList())
@@ -242,8 +241,13 @@ namespace UnityEngine
         internal static void AwakeNew(GameObject go)
         {
             if (building || !roots.Contains(Root(go))) return;
-            foreach (var b in Tree(go).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList())
-                if (Live(b) && !b.awoken) { b.awoken = true; Send(b, "Awake"); }
+            foreach (var b in Tree(go).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList()) Wake(b);
+        }
+
+        /// <summary>Awake, once, for a behaviour on an active object in a loaded scene.</summary>
+        static void Wake(MonoBehaviour b)
+        {
+            if (Live(b) && !b.awoken) { b.awoken = true; Send(b, "Awake"); }
         }
 
         internal static void Clone(GameObject src, Transform parent, Dictionary<object, object> map)
@@ -278,7 +282,7 @@ namespace UnityEngine
             switch (value)
             {
                 case Object o: return map.TryGetValue(o, out var copy) ? copy : o;
-                case UnityEventBase e: return e.Copy(d => map.TryGetValue(d.Target ?? "", out var t) ? Delegate.CreateDelegate(d.GetType(), t, d.Method) : d);
+                case UnityEventBase e: return e.Copy(d => d.Target != null && map.TryGetValue(d.Target, out var t) ? Delegate.CreateDelegate(d.GetType(), t, d.Method) : d);
                 case Array a:
                     var array = (Array)a.Clone();
                     for (int i = 0; i < array.Length; i++) array.SetValue(Remap(array.GetValue(i), map), i);
