@@ -108,7 +108,7 @@ public class wordComparison : MonoBehaviour
 
     /// <summary>
     /// Adds one marker to the continue panel per level in the chapter. A 5-level chapter also gets
-    /// a left padding of 45.
+    /// a left padding of 45; any other chapter gets none.
     /// </summary>
     void chapterlevelnumber()
     {
@@ -128,7 +128,7 @@ public class wordComparison : MonoBehaviour
         }
         else
         {
-           
+            ContinuePanel.transform.GetChild(4).GetComponent<HorizontalLayoutGroup>().padding.left = 0;
             for (int i = 0; i < jasonobj.levelNumbers; i++)
             {
                 Instantiate(levelsprite1, ContinuePanel.transform.GetChild(4));
@@ -225,33 +225,33 @@ public class wordComparison : MonoBehaviour
     }
 
     /// <summary>
-    /// These stop the celebration animation on the character panel and reset its rotation to zero.
+    /// These stop the celebration animation on the character panel and reset its rotation to none.
     /// The child index matches the panel's letter count: 3 → 8, 4 → 10, up to 7 → 16.
     /// </summary>
     void extrawordanim3of()
     {
         charcterpanel.transform.GetChild(8).GetComponent<Animator>().enabled = false;
-        charcterpanel.transform.GetChild(8).rotation = new Quaternion(0, 0, 0, 0);
+        charcterpanel.transform.GetChild(8).rotation = new Quaternion(0, 0, 0, 1);
     }
     void extrawordanim4of()
     {
         charcterpanel.transform.GetChild(10).GetComponent<Animator>().enabled = false;
-        charcterpanel.transform.GetChild(10).rotation = new Quaternion(0, 0, 0, 0);
+        charcterpanel.transform.GetChild(10).rotation = new Quaternion(0, 0, 0, 1);
     }
     void extrawordanim5of()
     {
         charcterpanel.transform.GetChild(12).GetComponent<Animator>().enabled = false;
-        charcterpanel.transform.GetChild(12).rotation = new Quaternion(0, 0, 0, 0);
+        charcterpanel.transform.GetChild(12).rotation = new Quaternion(0, 0, 0, 1);
     }
     void extrawordanim6of()
     {
         charcterpanel.transform.GetChild(14).GetComponent<Animator>().enabled = false;
-        charcterpanel.transform.GetChild(14).rotation = new Quaternion(0, 0, 0, 0);
+        charcterpanel.transform.GetChild(14).rotation = new Quaternion(0, 0, 0, 1);
     }
     void extrawordanim7of()
     {
         charcterpanel.transform.GetChild(16).GetComponent<Animator>().enabled = false;
-        charcterpanel.transform.GetChild(16).rotation = new Quaternion(0, 0, 0, 0);
+        charcterpanel.transform.GetChild(16).rotation = new Quaternion(0, 0, 0, 1);
     }
     void victoryOn()
     {
@@ -1122,9 +1122,8 @@ public class wordComparison : MonoBehaviour
                                 if (ch.Length == answersPanel[panelIndex].transform.GetChild(i).GetChild(k).childCount)
                                 {
 
-                                    // Stored in a field because particleOff runs a second later
-                                    // and uses it to find the particles appended after the
-                                    // letters.
+                                    // The particles for this word are appended after its
+                                    // letters, from index childlenth on.
                                     childlenth = answersPanel[panelIndex].transform.GetChild(i).GetChild(k).childCount;
                                     compareCount = 0;
                                     // Unlike panel 0, the match is tested after all letters, with
@@ -1253,8 +1252,8 @@ public class wordComparison : MonoBehaviour
         alreadydiscovered.SetActive(false);
     }
     /// <summary>
-    /// Destroys the childlenth particles that come after the letter boxes in every sub-row whose
-    /// layout was turned off. Then it turns all layouts back on.
+    /// Destroys the particles that come after the letter boxes in every sub-row whose layout was
+    /// turned off. Then it turns all layouts back on.
     /// </summary>
     void particleOff()
     {
@@ -1267,11 +1266,12 @@ public class wordComparison : MonoBehaviour
                     if (answersPanel[panelIndex].transform.GetChild(i).GetChild(k).GetComponent<HorizontalLayoutGroup>().enabled == false)
                     {
 
-                        // Assumes the particles were added for a word of length childlenth, since
-                        // they sit at indices childlenth and above.
-                        for (int j = 0; j < childlenth; j++)
+                        // The sub-row holds its letter boxes and one particle each, so the
+                        // particles sit from half its child count on, whatever word came later.
+                        int wordLength = answersPanel[panelIndex].transform.GetChild(i).GetChild(k).childCount / 2;
+                        for (int j = 0; j < wordLength; j++)
                         {
-                            Destroy(answersPanel[panelIndex].transform.GetChild(i).GetChild(k).GetChild(childlenth + j).gameObject);
+                            Destroy(answersPanel[panelIndex].transform.GetChild(i).GetChild(k).GetChild(wordLength + j).gameObject);
                         }
 
                     }

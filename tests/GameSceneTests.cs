@@ -125,5 +125,6 @@ public class GameSceneTests : Play
         Assert.Contains("Row 2b: P A N E L", Do("drag PANEL"));
         Assert.Contains("Already Discovered", Do("wait 1", "drag PANEL"));
         Assert.Contains("Length Message", Do("wait 1", "drag PLAN"));
+        Assert.Contains("Row 1a: P L A N E T S\n", Do("wait 1", "drag PLANETS", "drag PETAL", "wait 2"));
     }
 }
