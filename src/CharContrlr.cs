@@ -11,21 +11,21 @@ public class CharContrlr : MonoBehaviour
     float value = 1;
     public bool check;
     string fixvalue;
-    float vfix;
-    int a, b, c, d, e, f;
+    float threshold;
+    int a, b, groupStart, groupEnd, e, f;
 
   
 
 
     void Start()
     {
-        // The threshold starts at 0.96 and moves 0.04 per group. Children c to d-1 are the next
-        // group to show, which starts as 15 to 22.
-        vfix = 0.96f;
+        // The threshold starts at 0.96 and moves 0.04 per group. Children groupStart to
+        // groupEnd - 1 are the next group to show, which starts as 15 to 22.
+        threshold = 0.96f;
         a = 0;
         b = 7;
-        c = 15;
-        d = 23;
+        groupStart = 15;
+        groupEnd = 23;
     }
 
     public void scrollvaluechange()
@@ -36,18 +36,18 @@ public class CharContrlr : MonoBehaviour
             {
                 Debug.Log("check condition down");
                 check = false;
-                vfix -= 0.04f;
+                threshold -= 0.04f;
             }
             // Shows at most one group per call, even if the value jumped past several thresholds.
-            if (scrollbar.GetComponent<Scrollbar>().value < vfix) {
+            if (scrollbar.GetComponent<Scrollbar>().value < threshold) {
 
-                vfix -= 0.04f;
-                for (int i = c; i < d; i++)
+                threshold -= 0.04f;
+                for (int i = groupStart; i < groupEnd; i++)
                 {
                     this.gameObject.transform.GetChild(i).gameObject.SetActive(true);
                 }
-                c += 8;
-                d += 8;
+                groupStart += 8;
+                groupEnd += 8;
             }
             value = scrollbar.GetComponent<Scrollbar>().value;
         }
@@ -55,17 +55,17 @@ public class CharContrlr : MonoBehaviour
 
             if (!check)//move up
             {
-                vfix += 0.04f;
+                threshold += 0.04f;
                 check = true;
             }
-            if (scrollbar.GetComponent<Scrollbar>().value > vfix)
+            if (scrollbar.GetComponent<Scrollbar>().value > threshold)
             {
-                vfix += 0.04f;
-                // Steps back to the group shown most recently and hides it. c and d must stay
-                // within the child count.
-                c -= 8;
-                d -= 8;
-                for (int i = c; i < d; i++)
+                threshold += 0.04f;
+                // Steps back to the group shown most recently and hides it. groupStart and
+                // groupEnd must stay within the child count.
+                groupStart -= 8;
+                groupEnd -= 8;
+                for (int i = groupStart; i < groupEnd; i++)
                 {
                     this.gameObject.transform.GetChild(i).gameObject.SetActive(false);
                 }
