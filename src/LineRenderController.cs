@@ -11,14 +11,14 @@ public class LineRenderController : MonoBehaviour , IBeginDragHandler, IDragHand
     Transform startParent;
     int adpoint = 2;
     public int numCapVertices;
-    bool adpoi = false;
+    bool addingPoints = false;
     Vector3 lastpos;
-    Vector3 lastpos1;
+    Vector3 lineStart;
     public GameObject contString;
-    bool coll = false;
+    bool collectingLetters = false;
     public wordComparison wordobj;
-    List<Collider2D> lrGO = new List<Collider2D>();
-    List<Collider2D> WlrGO = new List<Collider2D>();
+    List<Collider2D> pointColliders = new List<Collider2D>();
+    List<Collider2D> letterColliders = new List<Collider2D>();
     public string currentWord = "\0";
     private float Swidth = 60;
     private int charcterCouunt = 1;
@@ -33,17 +33,17 @@ public class LineRenderController : MonoBehaviour , IBeginDragHandler, IDragHand
         // instances.
         ItemBringDrag = gameObject;
         startPosition = transform.position;
-        lastpos1 = transform.position;
+        lineStart = transform.position;
         // Using z at the near clip plane keeps this point at the same depth as the pointer points.
-        lastpos1.z = Camera.main.nearClipPlane;
+        lineStart.z = Camera.main.nearClipPlane;
         startParent = transform.parent;
         Vector3 newpos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         newpos.z = Camera.main.nearClipPlane;
         gameObject.GetComponent<LineRenderer>().SetPosition(0, newpos);
-        adpoi = true;
+        addingPoints = true;
 
         contString.SetActive(true);
-        coll = true;
+        collectingLetters = true;
 
     }
     public void OnDrag(PointerEventData eventData)
@@ -88,10 +88,10 @@ public class LineRenderController : MonoBehaviour , IBeginDragHandler, IDragHand
         else
         {
             // With only two points, the line runs from the tile's start position to the pointer.
-            gameObject.GetComponent<LineRenderer>().SetPosition(adpoint-2, lastpos1);
+            gameObject.GetComponent<LineRenderer>().SetPosition(adpoint-2, lineStart);
             gameObject.GetComponent<LineRenderer>().SetPosition(adpoint-1, newpos);
         }
-        gameObject.GetComponent<LineRenderer>().numCornerVertices = 90;
+        gameObject.GetComponent<LineRenderer>().numCornerVertices = numCornerVertices;
         gameObject.GetComponent<LineRenderer>().numCapVertices = numCapVertices;
         
     }
@@ -104,29 +104,29 @@ public class LineRenderController : MonoBehaviour , IBeginDragHandler, IDragHand
         gameObject.GetComponent<LineRenderer>().SetPosition(1, transform.position);
         gameObject.GetComponent<LineRenderer>().SetPosition(0, transform.position);
         adpoint = 2;
-        adpoi = false;
+        addingPoints = false;
         // The word must be handed over before currentWord is cleared further down.
         wordobj.textCompare = currentWord;
         wordobj.compare();
-        coll = false;
+        collectingLetters = false;
         // Colliders are re-enabled before the list is cleared so every point and letter can be hit
         // again on the next drag.
-        for (int i = 0; i <lrGO.Count; i++)
+        for (int i = 0; i <pointColliders.Count; i++)
         {
-            lrGO[i].enabled = true;
+            pointColliders[i].enabled = true;
         }
-        for (int i = 0; i < lrGO.Count; i++)
+        for (int i = 0; i < pointColliders.Count; i++)
         {
             // RemoveRange empties the list on the first pass, so this loop body runs at most once.
-            lrGO.RemoveRange(0, lrGO.Count);
+            pointColliders.RemoveRange(0, pointColliders.Count);
         }
-        for (int i = 0; i < WlrGO.Count; i++)
+        for (int i = 0; i < letterColliders.Count; i++)
         {
-            WlrGO[i].enabled = true;
+            letterColliders[i].enabled = true;
         }
-        for (int i = 0; i < WlrGO.Count; i++)
+        for (int i = 0; i < letterColliders.Count; i++)
         {
-            WlrGO.RemoveRange(0, WlrGO.Count);
+            letterColliders.RemoveRange(0, letterColliders.Count);
         }
         contString.SetActive(false);
         charcterCouunt = 1;
@@ -140,9 +140,9 @@ public class LineRenderController : MonoBehaviour , IBeginDragHandler, IDragHand
     }
     void OnTriggerEnter2D(Collider2D other)
     {
-        if ((adpoi) && other.tag == "LRP")
+        if ((addingPoints) && other.tag == "LRP")
         {
-            lrGO.Add(other.GetComponent<Collider2D>());
+            pointColliders.Add(other.GetComponent<Collider2D>());
             adpoint++;
             lastpos = other.transform.position;
             lastpos.z = Camera.main.nearClipPlane;
@@ -158,8 +158,8 @@ public class LineRenderController : MonoBehaviour , IBeginDragHandler, IDragHand
         {
             // The tile is recorded even when no drag is active, so the reset paths re-enable its
             // collider as well.
-            WlrGO.Add(other.GetComponent<Collider2D>());
-            if(coll){
+            letterColliders.Add(other.GetComponent<Collider2D>());
+            if(collectingLetters){
             // Disabling the collider stops the same letter from being appended twice in one drag.
             other.GetComponent<Collider2D>().enabled = false;
             charcterCouunt++;
@@ -199,59 +199,59 @@ public class LineRenderController : MonoBehaviour , IBeginDragHandler, IDragHand
         contString.transform.GetChild(0).GetComponent<Text>().text = string.Empty;
         currentWord = string.Empty;
         contString.GetComponent<RectTransform>().sizeDelta = new Vector2(60, 100);
-        int findd;
+        int siblingIndex;
         GameObject charcterPanel;
         if (gameObject.transform.parent.name == "Charcter Panel3")
         {
             contString.SetActive(true);
             charcterPanel = gameObject.transform.parent.gameObject;
-            findd = gameObject.transform.GetSiblingIndex();
+            siblingIndex = gameObject.transform.GetSiblingIndex();
             // The letter tile for this object sits 3 siblings before it in this panel, so the
             // sibling index must be at least 3. Each panel below uses an offset equal to its own
             // number.
-            currentWord = charcterPanel.transform.GetChild(findd - 3).GetChild(0).GetComponent<Text>().text;
-            WlrGO.Add(charcterPanel.transform.GetChild(findd - 3).GetComponent<Collider2D>());
-            charcterPanel.transform.GetChild(findd - 3).GetComponent<Collider2D>().enabled = false;
+            currentWord = charcterPanel.transform.GetChild(siblingIndex - 3).GetChild(0).GetComponent<Text>().text;
+            letterColliders.Add(charcterPanel.transform.GetChild(siblingIndex - 3).GetComponent<Collider2D>());
+            charcterPanel.transform.GetChild(siblingIndex - 3).GetComponent<Collider2D>().enabled = false;
             contString.transform.GetChild(0).GetComponent<Text>().text = currentWord;
         }
         else if (gameObject.transform.parent.name == "Charcter Panel4")
         {
             contString.SetActive(true);
             charcterPanel = gameObject.transform.parent.gameObject;
-            findd = gameObject.transform.GetSiblingIndex();
-            currentWord = charcterPanel.transform.GetChild(findd - 4).GetChild(0).GetComponent<Text>().text;
-            WlrGO.Add(charcterPanel.transform.GetChild(findd - 4).GetComponent<Collider2D>());
-            charcterPanel.transform.GetChild(findd - 4).GetComponent<Collider2D>().enabled = false;
+            siblingIndex = gameObject.transform.GetSiblingIndex();
+            currentWord = charcterPanel.transform.GetChild(siblingIndex - 4).GetChild(0).GetComponent<Text>().text;
+            letterColliders.Add(charcterPanel.transform.GetChild(siblingIndex - 4).GetComponent<Collider2D>());
+            charcterPanel.transform.GetChild(siblingIndex - 4).GetComponent<Collider2D>().enabled = false;
             contString.transform.GetChild(0).GetComponent<Text>().text = currentWord;
         }
         else if (gameObject.transform.parent.name == "Charcter Panel5")
         {
             contString.SetActive(true);
             charcterPanel = gameObject.transform.parent.gameObject;
-            findd = gameObject.transform.GetSiblingIndex();
-            currentWord = charcterPanel.transform.GetChild(findd - 5).GetChild(0).GetComponent<Text>().text;
-            WlrGO.Add(charcterPanel.transform.GetChild(findd - 5).GetComponent<Collider2D>());
-            charcterPanel.transform.GetChild(findd - 5).GetComponent<Collider2D>().enabled = false;
+            siblingIndex = gameObject.transform.GetSiblingIndex();
+            currentWord = charcterPanel.transform.GetChild(siblingIndex - 5).GetChild(0).GetComponent<Text>().text;
+            letterColliders.Add(charcterPanel.transform.GetChild(siblingIndex - 5).GetComponent<Collider2D>());
+            charcterPanel.transform.GetChild(siblingIndex - 5).GetComponent<Collider2D>().enabled = false;
             contString.transform.GetChild(0).GetComponent<Text>().text = currentWord;
         }
         else if (gameObject.transform.parent.name == "Charcter Panel6")
         {
             contString.SetActive(true);
             charcterPanel = gameObject.transform.parent.gameObject;
-            findd = gameObject.transform.GetSiblingIndex();
-            currentWord = charcterPanel.transform.GetChild(findd - 6).GetChild(0).GetComponent<Text>().text;
-            WlrGO.Add(charcterPanel.transform.GetChild(findd - 6).GetComponent<Collider2D>());
-            charcterPanel.transform.GetChild(findd - 6).GetComponent<Collider2D>().enabled = false;
+            siblingIndex = gameObject.transform.GetSiblingIndex();
+            currentWord = charcterPanel.transform.GetChild(siblingIndex - 6).GetChild(0).GetComponent<Text>().text;
+            letterColliders.Add(charcterPanel.transform.GetChild(siblingIndex - 6).GetComponent<Collider2D>());
+            charcterPanel.transform.GetChild(siblingIndex - 6).GetComponent<Collider2D>().enabled = false;
             contString.transform.GetChild(0).GetComponent<Text>().text = currentWord;
         }
         else if (gameObject.transform.parent.name == "Charcter Panel7")
         {
             contString.SetActive(true);
             charcterPanel = gameObject.transform.parent.gameObject;
-            findd = gameObject.transform.GetSiblingIndex();
-            currentWord = charcterPanel.transform.GetChild(findd - 7).GetChild(0).GetComponent<Text>().text;
-            WlrGO.Add(charcterPanel.transform.GetChild(findd - 7).GetComponent<Collider2D>());
-            charcterPanel.transform.GetChild(findd - 7).GetComponent<Collider2D>().enabled = false;
+            siblingIndex = gameObject.transform.GetSiblingIndex();
+            currentWord = charcterPanel.transform.GetChild(siblingIndex - 7).GetChild(0).GetComponent<Text>().text;
+            letterColliders.Add(charcterPanel.transform.GetChild(siblingIndex - 7).GetComponent<Collider2D>());
+            charcterPanel.transform.GetChild(siblingIndex - 7).GetComponent<Collider2D>().enabled = false;
             contString.transform.GetChild(0).GetComponent<Text>().text = currentWord;
         }
     }
@@ -262,13 +262,13 @@ public class LineRenderController : MonoBehaviour , IBeginDragHandler, IDragHand
     public void FirstCharOf()
     {
         contString.SetActive(false);
-        for (int i = 0; i < WlrGO.Count; i++)
+        for (int i = 0; i < letterColliders.Count; i++)
         {
-            WlrGO[i].enabled = true;
+            letterColliders[i].enabled = true;
         }
-        for (int i = 0; i < WlrGO.Count; i++)
+        for (int i = 0; i < letterColliders.Count; i++)
         {
-            WlrGO.RemoveRange(0, WlrGO.Count);
+            letterColliders.RemoveRange(0, letterColliders.Count);
         }
     }
 }
