@@ -10,7 +10,7 @@ public class chapterManager : MonoBehaviour
 {
     int index;
     public int levelnum;
-    int index2;
+    int siblingIndex;
     string jsonString;
     JsonData worddata;
     static int lastIndex = 200;
@@ -19,7 +19,7 @@ public class chapterManager : MonoBehaviour
     public GameObject levelBox;
     public GameObject levelPanel;
 
-    GameObject temp;
+    GameObject openPanel;
 
     public static bool[] chapExpand = { true, true, true, true, true ,true, true,true,true,true,true,  true, true,true,true, true,true,true,true,true,true};
     public static string chapname;
@@ -81,13 +81,13 @@ public class chapterManager : MonoBehaviour
             chaptername+=characters[i];
           
         }
-        index2 = this.gameObject.transform.GetSiblingIndex();
+        siblingIndex = this.gameObject.transform.GetSiblingIndex();
         index = int.Parse(chaptername);
         Debug.Log("index= "+index);
 
-        chapeter();
+        showLevelPanel();
     }
-    void chapeter()
+    void showLevelPanel()
     {
         Debug.Log(worddata["chapters"][index]["num_levels"]);
 
@@ -105,31 +105,31 @@ public class chapterManager : MonoBehaviour
         Debug.Log("total number of levels of chapters are " + levelnum);
 
         // Needs an object named "Canvas" in the scene.
-        temp=Instantiate(levelPanel, GameObject.Find("Canvas").transform);
-        temp.SetActive(true);
+        openPanel=Instantiate(levelPanel, GameObject.Find("Canvas").transform);
+        openPanel.SetActive(true);
 
         for (int i=0; i<(int)worddata["chapters"][index]["num_levels"];i++)
         {
            
 
            
-            Instantiate(levelBox, temp.transform);
+            Instantiate(levelBox, openPanel.transform);
             // Child 0 of the panel is the close button, so the boxes start at child 1. Each label
             // gets the number levelnum + i + 1 appended, so levelnum 20 gives 21, 22 and so on.
-            temp.transform.GetChild(i + 1).GetChild(0).GetComponent<Text>().text = temp.transform.GetChild(i+1).GetChild(0).GetComponent<Text>().text + string.Empty + (levelnum+ (i + 1));
+            openPanel.transform.GetChild(i + 1).GetChild(0).GetComponent<Text>().text = openPanel.transform.GetChild(i+1).GetChild(0).GetComponent<Text>().text + (levelnum+ (i + 1));
 
 
         }
 
         Debug.Log("last index = ");
         // The close button destroys the whole panel along with its boxes.
-        temp.transform.GetChild(0).GetComponent<Button>().onClick.AddListener(() => { onclickdestroy(); });
+        openPanel.transform.GetChild(0).GetComponent<Button>().onClick.AddListener(() => { onclickdestroy(); });
     }
 
     void onclickdestroy()
     {
 
-        Destroy(temp.gameObject);
+        Destroy(openPanel);
        
 
     }
