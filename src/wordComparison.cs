@@ -20,22 +20,21 @@ public class wordComparison : MonoBehaviour
     private int nextwordCount;
     List<string> validWordsList = new List<string>();
     public GameObject particleSystem;
-    private string tempstring;
     private int childlenth;
     public GameObject ContinuePanel;
     public GameObject levelCompleteAnim;
     public GameObject particleSystem2;
     public GameObject canvas;
-    private GameObject temp;
+    private GameObject celebration;
     public GameObject validWordPanel;
     public GameObject continuestring;
-    private bool alphacheck;
+    private bool letterRevealed;
     private List<bool> answered = new List<bool>() { false, false, false, false };
     List<string> answered1 = new List<string>();
     public GameObject uidiamonds;
-    private int panel1wordlen;
-    private int panel2wordlen;
-    private int panel3wordlen;
+    private int wrongLengthRows;
+    private int wrongLengthSubRows;
+    private int checkedSubRows;
     public GameObject lenthMessage;
     public GameObject alreadydiscovered;
     private int consecutiveAns;
@@ -49,7 +48,7 @@ public class wordComparison : MonoBehaviour
     public scenescontroler Sceneobj;
     public GameObject videoadbutton;
     public GameObject diamondCollect;
-    string[] temp2;
+    string[] savedWords;
     public GameObject animationSound;
     public GameObject addDiamondSound;
     public GameObject sparkleSound;
@@ -340,17 +339,17 @@ public class wordComparison : MonoBehaviour
             consecutiveAns = 0;
             answered1.RemoveRange(0, answered1.Count);
             Invoke("wordpaneloff", 1f);
-            temp = Instantiate(particleSystem2, canvas.transform);
+            celebration = Instantiate(particleSystem2, canvas.transform);
             Invoke("victoryOn", 1f);
             Invoke("victoryOff", 2.5f);
             // Places the effect at sibling index 12 so it draws in a fixed layer relative to the
             // other canvas children.
-            temp.transform.SetSiblingIndex(12);
+            celebration.transform.SetSiblingIndex(12);
             // Starts at 1, so child 0 of the effect keeps its prefab state.
-            for (int i = 1; i < temp.transform.childCount; i++)
+            for (int i = 1; i < celebration.transform.childCount; i++)
             {
 
-                temp.transform.GetChild(i).gameObject.SetActive(true);
+                celebration.transform.GetChild(i).gameObject.SetActive(true);
             }
             Invoke("panelactive", 2);
 
@@ -517,7 +516,7 @@ public class wordComparison : MonoBehaviour
 
 
         // Removes the level-complete particle effect made in Update.
-        Destroy(temp);
+        Destroy(celebration);
         Invoke("animchnge", 1);
 
 
@@ -545,7 +544,7 @@ public class wordComparison : MonoBehaviour
         {
             if (panelIndex == 0)
             {
-                alphacheck = false;
+                letterRevealed = false;
                 for (int i = 0; i < answersPanel[panelIndex].transform.childCount; i++)
                 {
 
@@ -562,7 +561,7 @@ public class wordComparison : MonoBehaviour
                                 answersPanel[panelIndex].transform.GetChild(i).transform.GetChild(j).GetComponent<Image>().sprite = ansblock;
                                 answersPanel[panelIndex].transform.GetChild(i).transform.GetChild(j).GetComponent<Image>().color = new Color(1, 1, 1, .5f);
                                 answersPanel[panelIndex].transform.GetChild(i).transform.GetChild(j).GetChild(0).GetComponent<Text>().color = new Color(0.196f, 0.196f, 0.196f, .5f);
-                                alphacheck = true;
+                                letterRevealed = true;
                                 GameVariables.diamonds -= 60;
                                 uidiamonds.GetComponent<Text>().text = GameVariables.diamonds.ToString();
 
@@ -581,7 +580,7 @@ public class wordComparison : MonoBehaviour
 
 
                     }
-                    if (alphacheck)
+                    if (letterRevealed)
                     {
                         break;
                     }
@@ -595,7 +594,7 @@ public class wordComparison : MonoBehaviour
 
             else
             {
-                alphacheck = false;
+                letterRevealed = false;
                 Debug.Log("second condition");
                 for (int i = 0; i < answersPanel[panelIndex].transform.childCount; i++)
                 {
@@ -621,7 +620,7 @@ public class wordComparison : MonoBehaviour
                                         answersPanel[panelIndex].transform.GetChild(i).GetChild(j).GetChild(k).GetChild(0).GetComponent<Text>().color = new Color(0.196f, 0.196f, 0.196f, .5f);
                                         answersPanel[panelIndex].transform.GetChild(i).GetChild(j).GetChild(k).GetComponent<Image>().sprite = ansblock;
 
-                                        alphacheck = true;
+                                        letterRevealed = true;
                                         GameVariables.diamonds -= 60;
 
                                         uidiamonds.GetComponent<Text>().text = GameVariables.diamonds.ToString();
@@ -637,14 +636,14 @@ public class wordComparison : MonoBehaviour
 
 
 
-                            if (alphacheck)
+                            if (letterRevealed)
                             {
                                 break;
                             }
 
 
                         }
-                        if (alphacheck)
+                        if (letterRevealed)
                         {
                             break;
                         }
@@ -789,7 +788,7 @@ public class wordComparison : MonoBehaviour
 
             
 
-           temp2 = new string[10];
+           savedWords = new string[10];
                            
 
 
@@ -800,7 +799,7 @@ public class wordComparison : MonoBehaviour
                 
                 if (validplayer[j] != ',')
                 {
-                    temp2[k] += validplayer[j];
+                    savedWords[k] += validplayer[j];
                    
 
                    Debug.Log("in loop and condition");
@@ -819,12 +818,12 @@ public class wordComparison : MonoBehaviour
 
             
             // Empty slots stay null and are left out, so the trailing comma adds no empty word.
-            for (int i = 0 ;i < temp2.Length; i++)
+            for (int i = 0 ;i < savedWords.Length; i++)
             {
 
-                if(temp2[i] != null)
+                if(savedWords[i] != null)
                 {
-                    validWordsList.Add(temp2[i]);
+                    validWordsList.Add(savedWords[i]);
                 }
                 
                 
@@ -933,8 +932,7 @@ public class wordComparison : MonoBehaviour
         }
         validWordPanel.transform.GetChild(7).GetComponent<Text>().text = validWordsList.Count.ToString() + "/10";
 
-        char[] ch = new char[textCompare.Length];
-        ch = textCompare.ToCharArray();
+        char[] ch = textCompare.ToCharArray();
 
         // Panel 0: each child of the answer panel is one row of letter boxes, and answered[i]
         // records whether row i is solved.
@@ -943,7 +941,7 @@ public class wordComparison : MonoBehaviour
 
             // Counts rows whose length differs from the word. If every row differs, the length
             // message is shown below.
-            panel1wordlen = 0;
+            wrongLengthRows = 0;
             consAns = false;
 
             // foundWords gets one entry per letter of a solved word, so Contains still works as a
@@ -954,7 +952,7 @@ public class wordComparison : MonoBehaviour
                 {
                     // Letter-box count before any particles are added. The particles instantiated
                     // below are appended after this index.
-                    int temp = answersPanel[panelIndex].transform.GetChild(i).childCount;
+                    int letterBoxCount = answersPanel[panelIndex].transform.GetChild(i).childCount;
 
                     if (textCompare.Length == answersPanel[panelIndex].transform.GetChild(i).transform.childCount)
                     {
@@ -1022,14 +1020,14 @@ public class wordComparison : MonoBehaviour
                             // The layout group is turned off so the particle copies placed below
                             // keep the positions set for them and are not rearranged.
                             answersPanel[panelIndex].transform.GetChild(i).GetComponent<HorizontalLayoutGroup>().enabled = false;
-                            for (int l = 0; l < temp; l++)
+                            for (int l = 0; l < letterBoxCount; l++)
                             {
                                 if (answered[i])
                                 {
                                     Instantiate(particleSystem, answersPanel[panelIndex].transform.GetChild(i));
-                                    // The particle just added is child temp + l, so it is moved
-                                    // onto letter box l.
-                                    answersPanel[panelIndex].transform.GetChild(i).GetChild(temp + l).transform.position = answersPanel[panelIndex].transform.GetChild(i).GetChild(l).transform.position;
+                                    // The particle just added is child letterBoxCount + l, so it
+                                    // is moved onto letter box l.
+                                    answersPanel[panelIndex].transform.GetChild(i).GetChild(letterBoxCount + l).transform.position = answersPanel[panelIndex].transform.GetChild(i).GetChild(l).transform.position;
                                     sparkleSound.SetActive(true);
                                 }
                             }
@@ -1046,7 +1044,7 @@ public class wordComparison : MonoBehaviour
 
                     else
                     {
-                        panel1wordlen++;
+                        wrongLengthRows++;
                     }
 
                 }
@@ -1063,8 +1061,8 @@ public class wordComparison : MonoBehaviour
 
             }
 
-            // panel1wordlen equals the row count only when no row has the word's length.
-            if (panel1wordlen == answersPanel[panelIndex].transform.childCount)
+            // wrongLengthRows equals the row count only when no row has the word's length.
+            if (wrongLengthRows == answersPanel[panelIndex].transform.childCount)
             {
                 lenthMessage.SetActive(true);
                 Debug.Log("please find word of required lenth word !");
@@ -1092,19 +1090,9 @@ public class wordComparison : MonoBehaviour
             // Panel 1: each active row holds two sub-rows (children 0 and 1), and each sub-row is
             // one answer.
             consAns = false;
-            panel2wordlen = 0;
-            panel3wordlen = 0;
-            // Rebuilds the word letter by letter. The result equals textCompare and is the key
-            // stored in answered1.
-            tempstring = string.Empty;
-
-
-            for (int k = 0; k < ch.Length; k++)
-            {
-                tempstring = tempstring + ch[k].ToString();
-            }
-
-            if (!(answered1.Contains(tempstring))){ 
+            wrongLengthSubRows = 0;
+            checkedSubRows = 0;
+            if (!(answered1.Contains(textCompare))){ 
 
                 for (int i = 0; i < answersPanel[panelIndex].transform.childCount; i++)
                 {
@@ -1115,10 +1103,10 @@ public class wordComparison : MonoBehaviour
                         {
                             if (answersPanel[panelIndex].transform.GetChild(i).GetChild(k).gameObject.activeSelf)
                             {
-                                // panel3wordlen counts active sub-rows checked and panel2wordlen
-                                // counts those with the wrong length. When both are equal, no
-                                // sub-row fits.
-                                panel3wordlen++;
+                                // checkedSubRows counts active sub-rows checked and
+                                // wrongLengthSubRows counts those with the wrong length. When
+                                // both are equal, no sub-row fits.
+                                checkedSubRows++;
                                 if (ch.Length == answersPanel[panelIndex].transform.GetChild(i).GetChild(k).childCount)
                                 {
 
@@ -1156,7 +1144,7 @@ public class wordComparison : MonoBehaviour
                                             // answered1 holds each solved word a single time.
                                             if (j == 0)
                                             {
-                                                answered1.Add(tempstring);
+                                                answered1.Add(textCompare);
                                             }
 
                                             answersPanel[panelIndex].transform.GetChild(i).GetChild(k).GetChild(j).GetChild(0).GetComponent<Text>().color = new Color(0.196f, 0.196f, 0.196f, 1f);
@@ -1193,7 +1181,7 @@ public class wordComparison : MonoBehaviour
 
                                 }
                                 else {
-                                    panel2wordlen++;
+                                    wrongLengthSubRows++;
                                     Debug.Log(" g han lenth not matched");
                                 }
                             }
@@ -1219,7 +1207,7 @@ public class wordComparison : MonoBehaviour
 
 
                 // True also when no active sub-row exists, because both counts stay 0.
-                if (panel2wordlen == panel3wordlen)
+                if (wrongLengthSubRows == checkedSubRows)
                 {
 
                     lenthMessage.SetActive(true);
